@@ -73,7 +73,7 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject;
+        public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } }
 
