@@ -109,7 +109,7 @@ public class JalroRenNativePopUpHandler : MonoBehaviour {
 
         MNP.ShowPreloader("Title", "Message");
 
-        Invoke("OnPreloaderTimeOut",3.0f);
+        StartCoroutine(JalroRenHidePreLoader());
 
 
 
