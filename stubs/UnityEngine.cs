@@ -187,7 +187,7 @@ namespace UnityEngine
                 b.started = true;
                 Message(b, "Start");
             }
-            foreach (MonoBehaviour b in behaviours.Where(b => b.started && b.gameObject.activeSelf && !b.destroyed))
+            foreach (MonoBehaviour b in behaviours.Where(b => b.started && b.gameObject.activeSelf))
                 Message(b, "Update");
             foreach (Timer t in timers.Where(t => t.due <= Time.time + 0.001f).ToList())
             {
