@@ -18,7 +18,8 @@ public class GameManager : MonoBehaviour {
 	void Update () {
 	
 		// Fires once per level: levelComplete stops the unlock count rising every frame while
-		// kills stay at or above the target.
+		// kills stay at or above the target. A replay of a mission already won (scene Level1.N with
+		// N at or below the count) leaves the count as it is.
 		if(levelTarget <= DamageManager.enemyCount && levelComplete == false)
         {
             Debug.Log("levelcomplete true");
@@ -26,7 +27,8 @@ public class GameManager : MonoBehaviour {
             Invoke("LoadingLevelComplete", 2);
             // Saved at once, before the two-second delay ends, so the win counts even if the scene
             // never changes.
-            SelectLevel.levelUnlockCount = SelectLevel.levelUnlockCount + 1;
+            if (SelectLevel.levelUnlockCount < int.Parse(Application.loadedLevelName.Substring("Level1.".Length)))
+                SelectLevel.levelUnlockCount = SelectLevel.levelUnlockCount + 1;
             PlayerPrefs.SetInt("Level_Unlock_Count", SelectLevel.levelUnlockCount);
             PlayerPrefs.Save();
 

@@ -121,6 +121,11 @@ public class MenuScript : MonoBehaviour {
 
                 }
 
+                if (hit.collider.name == "FbLikeBtn")
+                {
+                    Application.OpenURL("https://www.facebook.com/ExampleStudio/");
+                }
+
 
 
             }

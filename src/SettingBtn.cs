@@ -22,8 +22,9 @@ public class SettingBtn : MonoBehaviour {
         iTween.FadeTo(presents,iTween.Hash("alpha",0,"time",0));
         logo.gameObject.SetActive(false);
 		// Only one sound button is active at a time, so each tap hits the one matching the current
-		// state.
-		SoundOFFBtn.gameObject.SetActive(false);
+		// state, which AudioListener keeps across scene loads.
+		SoundONBtn.gameObject.SetActive(!AudioListener.pause);
+		SoundOFFBtn.gameObject.SetActive(AudioListener.pause);
        
         Invoke("ButtonsTween", 0.1f);
 
@@ -96,6 +97,11 @@ public class SettingBtn : MonoBehaviour {
 
                     ShareApp.shareText();
 
+                }
+
+                if (hit.collider.name == "FbLikeBtn")
+                {
+                    Application.OpenURL("https://www.facebook.com/ExampleStudio/");
                 }
 				
 				

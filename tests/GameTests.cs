@@ -134,6 +134,8 @@ public class GameTests
         Assert.Equal(0.92f, Find("PlayBtn").transform.position.y);
         Assert.Equal(-1.18f, Find("SettingsBtn").transform.position.y);
         Assert.Equal(-3.82f, Find("FbLikeBtn").transform.position.y);
+        Engine.Tap("FbLikeBtn");
+        Assert.True(Line("Open URL https://www.facebook.com/ExampleStudio/") >= 0);
         Engine.Tap("SettingsBtn");
         Assert.Equal("Settings", Application.loadedLevelName);
 
@@ -159,6 +161,9 @@ public class GameTests
         Assert.Equal(1, AudioListener.volume);
         Assert.True(Find("SoundON").activeSelf);
         Assert.False(Find("SoundOFF").activeSelf);
+
+        Engine.Tap("FbLikeBtn");
+        Assert.True(Line("Open URL https://www.facebook.com/ExampleStudio/") >= 0);
     }
 
     [Fact]
@@ -187,6 +192,9 @@ public class GameTests
         Engine.Run(2.5f);
         Assert.Equal(1, SelectLevel.levelUnlockCount);
         Assert.Equal(2, At("Loaded scene LevelComplete") - At("levelcomplete true"), 2);
+
+        Win("Level1.1");
+        Assert.Equal(1, SelectLevel.levelUnlockCount);
 
         Play("Level1.2", 0.1f);
         Assert.Equal(0, DamageManager.enemyCount);
